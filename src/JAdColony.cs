@@ -5,9 +5,12 @@ public class JAdColony : MonoBehaviour {
 	private void Start(){
 	}
 	public void Initialize(){
+		AdColony.OnV4VCResult = OnV4VCResult;
+		AdColony.OnVideoFinished = OnVideoFinished;
 	}
 	public void PlayAVideo(string zoneID)
 	{
+		AdColony.ShowVideoAd (zoneID);
 	}
 	
 	void OnVideoFinished(bool ad_was_shown)

@@ -99,7 +99,7 @@ public class JAdController : MonoBehaviour {
 		CreateFullAdmob ();
 		CreateBanner ();
 		yield return new WaitForSeconds (2);
-		LoadAd (menu); LoadAd (levelcom);
+		LoadAd ("menu"); LoadAd ("levelcom");
 		yield return new WaitForSeconds (2);
 		jGplusCaller.CreateGPlusButton (13, 425);
 		yield return new WaitForSeconds (10);
