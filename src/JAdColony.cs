@@ -70,8 +70,8 @@ public class JAdColony : MonoBehaviour {
 	}
 
 	public void HideAd(){
-		if(JUnityAds.instance){
-			JUnityAds.instance.ShowAds ();
+		if(FindObjectOfType<JAdController>()){
+			FindObjectOfType<JAdController>().HideBanner ();
 		}
 	}
 	public void ShowAd(){

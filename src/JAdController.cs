@@ -79,7 +79,8 @@ public class JAdController : MonoBehaviour {
 		switch (value) {
 		// Loading sends the value itself as a SendMessage name and showing sends "Show" plus it,
 		// so any other value falls back.
-		case "c": case "ad": case "adc": case "0": case "menu0": return value;
+		case "c": case "ad": case "adc": case "menu0": return value;
+		case "0": return "menu0";
 		default: return fallback;
 		}
 	}
@@ -112,7 +113,7 @@ public class JAdController : MonoBehaviour {
 	void menu0(){
 
 	}
-	void Show0(){
+	void Showmenu0(){
 
 	}
 	public void LoadAd(string at){

@@ -133,10 +133,11 @@ public class AdTests {
 	}
 
 	[Fact]
-	public void AdColonyShowAdVShowsAUnityAdsVideo () {
-		JAdColony adColony = Program.BuildScene ().GetComponent<JAdColony> ();
-		Engine.Play (0.125f);
+	public void AdColonyShowAdVShowsAUnityAdsVideoAndHideAdHidesTheBanner () {
+		JAdColony adColony = StartGame ().GetComponent<JAdColony> ();
 		adColony.ShowAdV ();
+		adColony.HideAd ();
 		Assert.Equal (1, Count ("Unity Ads video shown"));
+		Assert.Equal (1, Count ("AdMob banner hidden"));
 	}
 }
