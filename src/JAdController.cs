@@ -13,7 +13,7 @@ public class JAdController : MonoBehaviour {
 	JNotificationNative jNotificationNative;
 	int timeToLoad = 40;
 	int timeToLoadAdc = 5;
-	XmlNode node1;
+	XmlNode adsNode;
 	string[] nodeVal = new string[9];
 	string menu;
 	string levelsel;
@@ -48,16 +48,16 @@ public class JAdController : MonoBehaviour {
 			// Expects a GameName root with an ads child carrying all nine attributes. A missing
 			// attribute makes GetNamedItem return null and throw, as does a non-integer adtime or
 			// adctime, and either ends Start before any ads are set up.
-			node1 = xmlDoc.SelectNodes ("GameName/ads") [0];
-			nodeVal [0] = node1.Attributes.GetNamedItem ("menu").Value;
-			nodeVal [1] = node1.Attributes.GetNamedItem ("levelsel").Value;
-			nodeVal [2] = node1.Attributes.GetNamedItem ("levelcom").Value;
-			nodeVal [3] = node1.Attributes.GetNamedItem ("levelfail").Value;
-			nodeVal [4] = node1.Attributes.GetNamedItem ("levelpas").Value;
-			nodeVal [5] = node1.Attributes.GetNamedItem ("gamewin").Value;
-			nodeVal [6] = node1.Attributes.GetNamedItem ("adc").Value;
-			nodeVal [7] = node1.Attributes.GetNamedItem ("adtime").Value;
-			nodeVal [8] = node1.Attributes.GetNamedItem ("adctime").Value;
+			adsNode = xmlDoc.SelectNodes ("GameName/ads") [0];
+			nodeVal [0] = adsNode.Attributes.GetNamedItem ("menu").Value;
+			nodeVal [1] = adsNode.Attributes.GetNamedItem ("levelsel").Value;
+			nodeVal [2] = adsNode.Attributes.GetNamedItem ("levelcom").Value;
+			nodeVal [3] = adsNode.Attributes.GetNamedItem ("levelfail").Value;
+			nodeVal [4] = adsNode.Attributes.GetNamedItem ("levelpas").Value;
+			nodeVal [5] = adsNode.Attributes.GetNamedItem ("gamewin").Value;
+			nodeVal [6] = adsNode.Attributes.GetNamedItem ("adc").Value;
+			nodeVal [7] = adsNode.Attributes.GetNamedItem ("adtime").Value;
+			nodeVal [8] = adsNode.Attributes.GetNamedItem ("adctime").Value;
 			timeToLoad = int.Parse(nodeVal [7]);
 			timeToLoadAdc = int.Parse(nodeVal [8]);
 			SetAdsSequenceVal (nodeVal[0], nodeVal[1], nodeVal[2], nodeVal[3], nodeVal[4], nodeVal[5], nodeVal[6]);
