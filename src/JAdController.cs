@@ -26,7 +26,7 @@ public class JAdController : MonoBehaviour {
 	/// previousTime is shared by Showad, Showadc and ShowChartBoost, so an ad from any of them
 	/// restarts the spacing for all.
 	/// </summary>
-	float currentTime, previousTime;
+	float timeLeft, previousTime;
 	IEnumerator Start () {
 		jGoogleAnalytics = GetComponent<JGoogleAnalytics>();
 		jgoogleDll = GetComponent<JGoogleDll> ();
@@ -164,16 +164,16 @@ public class JAdController : MonoBehaviour {
 	void Showad(){
 		// Seconds left until the next interstitial. For example, timeToLoad 40, last ad at 100 s
 		// and now 130 s gives 10, so nothing shows. The timer restarts only when an ad is shown.
-		currentTime = timeToLoad - (Time.time - previousTime);
-		if (currentTime <= 0) {
+		timeLeft = timeToLoad - (Time.time - previousTime);
+		if (timeLeft <= 0) {
 			ShowAdmob ();
 			previousTime = Time.time;
 		}
 	}
 	void Showadc(){
 		if (shouldShowAdcolony == "true") {
-			currentTime = timeToLoadAdc - (Time.time - previousTime);
-			if (currentTime <= 0) {
+			timeLeft = timeToLoadAdc - (Time.time - previousTime);
+			if (timeLeft <= 0) {
 				ShowAdColony ();
 				previousTime = Time.time;
 			}
